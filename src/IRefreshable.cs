@@ -1,0 +1,7 @@
+public interface IRefreshable
+{
+	/// <summary>
+	/// Redraws the object from its current state.
+	/// </summary>
+	void Refresh();
+}
