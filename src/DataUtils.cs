@@ -13,3 +13,11 @@ public interface IVectorSource
 	UnityEngine.Vector3 Position();
 	UnityEngine.Vector3 Offset();
 }
+
+public static class DataUtils
+{
+	public static void LogFormat(string format, params object[] args)
+	{
+		UnityEngine.Debug.LogFormat(format, args);
+	}
+}
