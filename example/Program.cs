@@ -68,8 +68,8 @@ public static class Program
 		rotate.Rotation = 90;
 		float menuLeft = menu.transform.localPosition.x;
 		float shopLeft = shop.transform.localPosition.x;
-		MeshRenderer flipbookMaterial = flipbookRenderer.GetComponent<MeshRenderer>();
-		string frames = flipbookMaterial.sharedMaterial.mainTexture.name;
+		MeshRenderer flipbookMeshRenderer = flipbookRenderer.GetComponent<MeshRenderer>();
+		string frames = flipbookMeshRenderer.sharedMaterial.mainTexture.name;
 		for (int frame = 0; frame < 100; frame++)
 		{
 			if (frame == 50)
@@ -77,7 +77,7 @@ public static class Program
 				Input.deviceOrientation = DeviceOrientation.LandscapeRight;
 			}
 			EngineLoop.Step(FrameTime);
-			string shown = flipbookMaterial.sharedMaterial.mainTexture.name;
+			string shown = flipbookMeshRenderer.sharedMaterial.mainTexture.name;
 			if (!frames.EndsWith(shown))
 			{
 				frames += " " + shown;
