@@ -36,11 +36,14 @@ public class TileMapTests
 		Assert.Equal(new Vector2(0.5f - Texel, 0.5f - Texel), mesh.uv[7]);
 		// The null cell (1, 1) stays a zero quad.
 		Assert.All(mesh.vertices[12..16], v => Assert.Equal(new Vector3(0, 0, 0), v));
-		Assert.All(mesh.triangles[18..24], t => Assert.Equal(0, t));
 
 		int[] triangles = mesh.triangles;
 		map.Tiles[1, 0].TileID = 0;
+		map.Tiles[1, 1] = new Tile();
 		map.UpdateTileMap();
+		// A tile put in a cell that was empty on the first call is drawn too.
+		Frames.Near(new Vector3(1, 0, 1), mesh.vertices[15]);
+		Assert.Equal(new int[] { 12, 14, 13, 14, 15, 13 }, mesh.triangles[18..24]);
 		Assert.Same(mesh, map.TileObject.GetComponent<MeshFilter>().mesh);
 		Assert.Equal(new Vector2(Texel, Texel), mesh.uv[8]);
 		Assert.Same(triangles, mesh.triangles);

@@ -88,7 +88,11 @@ namespace UnityEngine
 				GameObject.s_live.Remove(go);
 				return;
 			}
-			Component destroyed = (Component)obj;
+			Component destroyed = obj as Component;
+			if ((object)destroyed == null) {
+				obj._isDestroyed = true;
+				return;
+			}
 			MonoBehaviour behaviour = destroyed as MonoBehaviour;
 			if ((object)behaviour != null) {
 				s_behaviours.Remove(behaviour);

@@ -88,6 +88,9 @@ namespace Mineria.GUI {
 		#region "Implement DisposableObject"
 		protected override void _DisposeInternal()
 		{
+			if (this._fInitialized && null != this._goTile) {
+				Object.Destroy (this._goTile.GetComponent<MeshFilter> ().mesh);
+				}
 			TransformUtils.SwapAndDestroy<GameObject> (ref this._goTile);
 			this._mapTiles = null;
 			this._rgVertex = null;
@@ -147,8 +150,17 @@ namespace Mineria.GUI {
 
 			for (x = 0; x < this._mapWidth; x++) {
 				for (y = 0; y < this._mapHeight; y++) {
-					// Triangles are written only during the first call, so a cell has triangles
-					// only if it held a dirty tile at that time.
+					// Triangles are written for every cell during the first call, so a tile put in
+					// a cell that was empty then is drawn too.
+					if (!this._fInitialized) {
+						//Set the Triangle
+						this._rgTriangle [(x * this._mapHeight + y) * 6] = (x * this._mapHeight + y) * 4;
+						this._rgTriangle [(x * this._mapHeight + y) * 6 + 1] = (x * this._mapHeight + y) * 4 + 2;
+						this._rgTriangle [(x * this._mapHeight + y) * 6 + 2] = (x * this._mapHeight + y) * 4 + 1;
+						this._rgTriangle [(x * this._mapHeight + y) * 6 + 3] = (x * this._mapHeight + y) * 4 + 2;
+						this._rgTriangle [(x * this._mapHeight + y) * 6 + 4] = (x * this._mapHeight + y) * 4 + 3;
+						this._rgTriangle [(x * this._mapHeight + y) * 6 + 5] = (x * this._mapHeight + y) * 4 + 1;
+						}
 					if ((null != this._mapTiles[x, y] ) && (this._mapTiles [x, y].IsDirty)) {
 						//Set the Vertex and Color
 						offset = new Vector3 (this._mapTiles [x, y].Offset.x, 0f, this._mapTiles [x, y].Offset.y);
@@ -164,15 +176,6 @@ namespace Mineria.GUI {
 						this._rgColor[(x * this._mapHeight + y) * 4+1] = this._mapTiles[x,y].Color;
 						this._rgColor[(x * this._mapHeight + y) * 4+2] = this._mapTiles[x,y].Color;
 						this._rgColor[(x * this._mapHeight + y) * 4+3] = this._mapTiles[x,y].Color;
-						if (!this._fInitialized) {
-							//Set the Triangle
-							this._rgTriangle [(x * this._mapHeight + y) * 6] = (x * this._mapHeight + y) * 4;
-							this._rgTriangle [(x * this._mapHeight + y) * 6 + 1] = (x * this._mapHeight + y) * 4 + 2;
-							this._rgTriangle [(x * this._mapHeight + y) * 6 + 2] = (x * this._mapHeight + y) * 4 + 1;
-							this._rgTriangle [(x * this._mapHeight + y) * 6 + 3] = (x * this._mapHeight + y) * 4 + 2;
-							this._rgTriangle [(x * this._mapHeight + y) * 6 + 4] = (x * this._mapHeight + y) * 4 + 3;
-							this._rgTriangle [(x * this._mapHeight + y) * 6 + 5] = (x * this._mapHeight + y) * 4 + 1;
-							}
 
 						//Set the UV Mapping
 						nth = 0;
