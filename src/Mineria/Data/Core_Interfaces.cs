@@ -41,16 +41,16 @@ public interface IUnitFactory
 
 }
 
-public interface IRingBuffer<T0>
+public interface IRingBuffer<T>
 {
 	int Count();
-	T0 this[int index] { get; set; }
+	T this[int index] { get; set; }
 
 	/// <summary>
 	/// Merge returns a buffer, so callers should use the returned value instead of assuming the
 	/// receiver was changed.
 	/// </summary>
-	IRingBuffer<T0> Merge(IRingBuffer<T0> range);
+	IRingBuffer<T> Merge(IRingBuffer<T> range);
 }
 
 public interface IUnitSpawner
@@ -69,12 +69,12 @@ public interface IScalable
 
 public interface IBlockTransform
 {
-	void Configure(bool flag, CodecOptions ut);
+	void Configure(bool flag, CodecOptions options);
 	/// <summary>
 	/// Returns an int, so callers should use the returned value instead of assuming how many bytes
 	/// were written.
 	/// </summary>
-	int Transform(byte[] arg, int offset, byte[] idx, int pid);
+	int Transform(byte[] input, int inputOffset, byte[] output, int outputOffset);
 }
 
 public interface IStreamWriter
@@ -82,8 +82,8 @@ public interface IStreamWriter
 	/// <summary>
 	/// Both directions move bytes between an array and a Stream and report the result as an int.
 	/// </summary>
-	int WriteTo(byte[] w, int quant, int t1, System.IO.Stream h);
-	int ReadFrom(byte[] b, int offset, int v, System.IO.Stream stream);
+	int WriteTo(byte[] buffer, int offset, int count, System.IO.Stream stream);
+	int ReadFrom(byte[] buffer, int offset, int count, System.IO.Stream stream);
 	int WriteTo(string s, System.IO.Stream stream);
 }
 
@@ -102,20 +102,20 @@ public interface IMapViewport
 /// </summary>
 public interface IStreamCodec
 {
-	void Configure(bool flag, CodecOptions ut);
+	void Configure(bool flag, CodecOptions options);
 	int Encode(int index);
-	int Decode(int vpath);
-	byte[] Encode(byte v);
-	int Encode(byte y, byte[] buffer, int offset);
-	byte[] Encode(byte[] w);
+	int Decode(int value);
+	byte[] Encode(byte value);
+	int Encode(byte value, byte[] buffer, int offset);
+	byte[] Encode(byte[] input);
 	byte[] Encode(byte[] buffer, int offset, int value);
-	int Encode(byte[] s, byte[] subject, int off);
-	int Encode(byte[] a0, int a1, int a2, byte[] a3, int a4);
+	int Encode(byte[] source, byte[] destination, int offset);
+	int Encode(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset);
 	byte[] Decode(byte[] input);
 	byte[] Decode(byte[] buffer, int offset, int size);
 	int Encode(byte[] source, int offset);
-	int Decode(byte[] source, byte[] subject, int off);
-	int Decode(byte[] a0, int a1, int a2, byte[] a3, int a4);
+	int Decode(byte[] source, byte[] destination, int offset);
+	int Decode(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset);
 }
 
 public interface ITextChannel
@@ -123,7 +123,7 @@ public interface ITextChannel
 	void Bind(ByteSource stream);
 	string ReadText();
 	int ReadBytes(byte[] buf, int offset);
-	int ReadBytes(byte[] args);
+	int ReadBytes(byte[] buffer);
 }
 
 /// <summary>
@@ -133,12 +133,12 @@ public interface ITextChannel
 public interface ICipher
 {
 	int Encrypt();
-	int Encrypt(byte[] arg, int port, int socket, byte[] a3, int a4);
+	int Encrypt(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset);
 	int Decrypt();
-	int Decrypt(byte[] q, int offset, int v, byte[] a3, int a4);
+	int Decrypt(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset);
 }
 
-public delegate void Callback<T0>(T0 value);
+public delegate void Callback<T>(T value);
 
 public delegate void ViewChangedHandler(PathStep step, ViewArgs args);
 
@@ -160,7 +160,7 @@ public interface ICellMap
 	/// <summary>
 	/// The tile lookup takes the CellRect returned by Locate for the same bounds.
 	/// </summary>
-	byte GetTile(int x, int y, CellRect nodeset);
+	byte GetTile(int x, int y, CellRect cellRect);
 }
 
 public interface IByteStream
@@ -168,7 +168,7 @@ public interface IByteStream
 	int GetLength();
 	void Write(byte value);
 	void Write(byte[] data, int size, int key);
-	int Read(byte[] s, int offset);
+	int Read(byte[] buffer, int offset);
 }
 
 
@@ -177,7 +177,7 @@ public interface ITimestamped
 	long GetTimestamp();
 }
 
-public delegate void ItemHandler(CollectionItem owner);
+public delegate void ItemHandler(CollectionItem item);
 
 
 namespace Mineria.Data
