@@ -7,10 +7,10 @@ public class SlotRecord
     [Alias("S2")]
     public long SecondTick;
     /// <summary>
-    /// Alias numbers skip S3 and S8 to S10, and field names do not track them: ThirdTick uses S4.
+    /// Alias numbers skip S3 and S8 to S10.
     /// </summary>
     [Alias("S4")]
-    public long ThirdTick;
+    public long FourthTick;
     [Alias("S5")]
     public long FifthTick;
     [Alias("S6")]
