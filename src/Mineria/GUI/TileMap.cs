@@ -130,8 +130,8 @@ namespace Mineria.GUI {
 			int nth, row;
 
 			// One texel in UV units, used to pull some UV corners inside the atlas cell.
-			float pixelWidth = 1f / (float)this._matTile.mainTexture.width;
-			float pixelHeight = 1f / (float)this._matTile.mainTexture.height;
+			float pixelWidth = 1f / this._matTile.mainTexture.width;
+			float pixelHeight = 1f / this._matTile.mainTexture.height;
 
 			// Arrays are sized once on the first call: 4 vertices, 4 UVs, 4 colors and 6 triangle
 			// indices per cell.
@@ -168,10 +168,10 @@ namespace Mineria.GUI {
 						// along Z. Each corner moves toward the centre by (1 - Scale) tile sizes,
 						// so the drawn width is tileWidth * (2*Scale - 1). With tile width 1,
 						// Scale 0.75 gives 0.5 and Scale 0.5 collapses the quad.
-						this._rgVertex [(x * this._mapHeight + y) * 4] = new Vector3 (this._tileWidth * ((float)x - (float)this._mapWidth / 2f), 0f,  this._tileHeight * ((float)y - (float)this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth, 0, this._tileHeight) * (1f - this._mapTiles[x,y].Scale);
-						this._rgVertex [(x * this._mapHeight + y) * 4 + 1] = new Vector3 (this._tileWidth * ((float)x + 1f - (float)this._mapWidth / 2f), 0f, this._tileHeight * ((float)y - (float)this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth * -1f, 0, this._tileHeight) * (1f - this._mapTiles[x,y].Scale);
-						this._rgVertex [(x * this._mapHeight + y) * 4 + 2] = new Vector3 (this._tileWidth * ((float)x - (float)this._mapWidth / 2f), 0f, this._tileHeight * ((float)y + 1f - (float)this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth, 0, this._tileHeight * -1f) * (1f - this._mapTiles[x,y].Scale);
-						this._rgVertex [(x * this._mapHeight + y) * 4 + 3] = new Vector3 (this._tileWidth * ((float)x + 1f - (float)this._mapWidth / 2f), 0f, this._tileHeight * ((float)y + 1f - (float)this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth, 0, this._tileHeight) * -1f * (1f - this._mapTiles[x,y].Scale);
+						this._rgVertex [(x * this._mapHeight + y) * 4] = new Vector3 (this._tileWidth * (x - this._mapWidth / 2f), 0f,  this._tileHeight * (y - this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth, 0, this._tileHeight) * (1f - this._mapTiles[x,y].Scale);
+						this._rgVertex [(x * this._mapHeight + y) * 4 + 1] = new Vector3 (this._tileWidth * (x + 1f - this._mapWidth / 2f), 0f, this._tileHeight * (y - this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth * -1f, 0, this._tileHeight) * (1f - this._mapTiles[x,y].Scale);
+						this._rgVertex [(x * this._mapHeight + y) * 4 + 2] = new Vector3 (this._tileWidth * (x - this._mapWidth / 2f), 0f, this._tileHeight * (y + 1f - this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth, 0, this._tileHeight * -1f) * (1f - this._mapTiles[x,y].Scale);
+						this._rgVertex [(x * this._mapHeight + y) * 4 + 3] = new Vector3 (this._tileWidth * (x + 1f - this._mapWidth / 2f), 0f, this._tileHeight * (y + 1f - this._mapHeight / 2f)) + offset + new Vector3(this._tileWidth, 0, this._tileHeight) * -1f * (1f - this._mapTiles[x,y].Scale);
 						this._rgColor[(x * this._mapHeight + y) * 4] = this._mapTiles[x,y].Color;
 						this._rgColor[(x * this._mapHeight + y) * 4+1] = this._mapTiles[x,y].Color;
 						this._rgColor[(x * this._mapHeight + y) * 4+2] = this._mapTiles[x,y].Color;
